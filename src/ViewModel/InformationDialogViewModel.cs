@@ -1,0 +1,74 @@
+using QualeNia.Model;
+using QualeNia.Properties;
+using QualeNia.ViewControl;
+using GalaSoft.MvvmLight;
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Media.Imaging;
+using System.Windows.Resources;
+
+namespace QualeNia.ViewModel
+{
+    /// <summary>
+    /// The icon and version text are computed once at construction and do not change while the
+    /// dialog is open.
+    /// </summary>
+    public class InformationDialogViewModel : ViewModelBase
+    {
+        private ApplicationService appSvc = ApplicationService.GetInstance();
+        private InformationDialogService informationDialogService;
+
+        public object IconImage { get; private set; }
+        public string VersionInfoString { get; private set; }
+        public string OKButtonName
+        {
+            get { return appSvc.LangResource["OKButton"]; }
+        }
+
+        [DllImport("gdi32")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
+        private static extern bool DeleteObject(IntPtr hObject);
+
+        public InformationDialogViewModel(InformationDialogService informationDialogService)
+            : base()
+        {
+            this.informationDialogService = informationDialogService;
+            IconImage = GetIconImage();
+            VersionInfoString = GetVersionInfoString();
+        }
+
+        private static object GetIconImage()
+        {
+            // Converts the icon resource's handle into a WPF bitmap the view can bind.
+            IntPtr iconHeader = Resources.BU_icon_32bit.Handle;
+            var result = Imaging.CreateBitmapSourceFromHIcon(iconHeader, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            DeleteObject(iconHeader);
+
+            return result;
+        }
+
+        private static string GetVersionInfoString()
+        {
+            var fileVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
+
+            return String.Format("{0} Version {1}{2}{3}",
+                fileVersion.FileDescription,
+                fileVersion.FileVersion,
+                Environment.NewLine,
+                fileVersion.LegalCopyright);
+        }
+
+        public string LicenseHederString
+        {
+            get
+            {
+                return appSvc.LangResource["LicenseHeader"];
+            }
+        }
+    }
+}
