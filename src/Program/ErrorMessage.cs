@@ -13,31 +13,57 @@ namespace QualeNia.Program
         /// </summary>
         public static void DisplayErrorMessage(string errId)
         {
+            // A missing resource file or a missing ErrMsg entry for the language means no message
+            // is shown at all.
+            string message = GetErrorMessage(errId, null);
+            if (message != null)
+            {
+                System.Windows.Forms.MessageBox.Show(message);
+            }
+        }
+
+        /// <summary>
+        /// アプリ使用言語 (LangID) を取得
+        /// </summary>
+        public static int GetLangID()
+        {
             // If the value is missing or not a DWORD, langId is 0 and the section "0" is looked
             // up.
-            int langId = HandleRegistry.GetLocalMachineRegistryValue<int>(
+            return HandleRegistry.GetLocalMachineRegistryValue<int>(
                                            InConstants.REG_KEY_BRMFLPRO,
                                            "LangID");
+        }
+
+        /// <summary>
+        /// 出力文言を取得: ErrMsg for the LangID, else defaultMessage, with the code appended;
+        /// null when neither is there.
+        /// </summary>
+        public static string GetErrorMessage(string errId, string defaultMessage)
+        {
+            int langId = GetLangID();
+            string message = defaultMessage;
 
             var resourcePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
                 InConstants.FILE_RESOURCE);
 
-            // A missing resource file or a missing ErrMsg entry for the language means no message
-            // is shown at all.
             if (File.Exists(resourcePath))
             {
                 IniFile iniFile = new IniFile(resourcePath);
-                string message = iniFile[langId.ToString(), InConstants.KEY_ERR_MSG];
+                string resourceMessage = iniFile[langId.ToString(), InConstants.KEY_ERR_MSG];
 
                 // LangID=アプリ使用言語でReource.datからメッセージを取得 
-                if (!string.IsNullOrEmpty(message))
+                if (!string.IsNullOrEmpty(resourceMessage))
                 {
-                    // The code is appended under the localized text. For example, "…" followed by
-                    // a new line and "CODE : 30000".
-                    message = message + Environment.NewLine + "CODE : " + errId;
-                    System.Windows.Forms.MessageBox.Show(message);
+                    message = resourceMessage;
                 }
             }
+            if (string.IsNullOrEmpty(message))
+            {
+                return null;
+            }
+            // The code is appended under the localized text. For example, "…" followed by
+            // a new line and "CODE : 30000".
+            return message + Environment.NewLine + "CODE : " + errId;
         }
 
         /// <summary>

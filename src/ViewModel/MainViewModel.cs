@@ -187,5 +187,16 @@ namespace QualeNia.ViewModel
                 StandardEntryAreaViewModel.UpdateEntryDispObjCollection(SelectedCategory.Category);
             }
         }
+
+        /// <summary>
+        /// ExecuteButton の起動情報
+        /// </summary>
+        public class ExecuteInfo
+        {
+            public string ExecutePath { get; set; }
+            public string ExecuteCmd { get; set; }
+            public string ExecuteKeyName { get; set; }
+            public string ModelIFKey { get; set; }
+        }
     }
 }

@@ -13,9 +13,9 @@ namespace QualeNia.View
     /// <summary>
     /// アプリケーション一覧スクリーンのInfoメッセージ
     /// </summary>
-    public partial class InfoWindow : Window
+    public partial class InformationDialogView : Window
     {
-        public InfoWindow()
+        public InformationDialogView()
         {
             InitializeComponent();
             SetIcon();
