@@ -107,7 +107,15 @@ namespace QualeNia
         {
             // A zero timeout tests without blocking. A successful wait makes this process own the
             // named mutex until OnSuccessfulExit releases it.
-            return (this.mutex.WaitOne(0, false) == false);
+            try
+            {
+                return (this.mutex.WaitOne(0, false) == false);
+            }
+            catch (AbandonedMutexException)
+            {
+                // A previous instance ended while owning it; the wait still made this process the owner.
+                return false;
+            }
         }
 
         /// <summary>

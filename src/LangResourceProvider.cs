@@ -122,9 +122,10 @@ namespace QualeNia
             if (this.LangID != newLangID)
             {
                 this.LangID = newLangID;
-                // Needs ResourceProvider to be non-null. Refresh re-runs the provider's method so
-                // the view picks up the new language.
-                ResourceProvider.Refresh();
+                // Refresh re-runs the provider's method so the view picks up the new language.
+                // Without a WPF Application there is no provider; the next GetResource call reads
+                // the new language.
+                ResourceProvider?.Refresh();
             }
         }
 

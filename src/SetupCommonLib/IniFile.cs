@@ -114,31 +114,36 @@ namespace SetupCommonLib
             // 24 KB of bytes holds the MAX_SIZE of 12 × 1024 UTF-16 characters passed as nSize.
             var resultPointer = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(1024 * 24);
 
-            var rv = GetPrivateProfileSection(
-                section, resultPointer, InConstants.MAX_SIZE,
-                this.FFilePath);
-
-            // A return of zero means an empty or missing section, which gives an empty dictionary.
-            if (rv != 0)
+            try
             {
-                string key;
-                string value;
-                // rv counts characters up to the last entry's terminator. Reading rv - 1 drops
-                // that terminator, so Split gives no trailing empty entry.
-                var output = System.Runtime.InteropServices.Marshal.PtrToStringAuto(resultPointer, (int)rv - 1).ToString();
-                var values = output.Split('\0');
+                var rv = GetPrivateProfileSection(
+                    section, resultPointer, InConstants.MAX_SIZE,
+                    this.FFilePath);
 
-                // Every entry must contain '=' and keys must be unique. Otherwise Substring or Add
-                // throws.
-                foreach (string str in values)
+                // A return of zero means an empty or missing section, which gives an empty dictionary.
+                if (rv != 0)
                 {
-                    key = str.Substring(0, str.IndexOf("="));
-                    value = str.Substring(str.IndexOf("=") + 1);
-                    tempDic.Add(key, value);
+                    string key;
+                    string value;
+                    // rv counts characters up to the last entry's terminator. Reading rv - 1 drops
+                    // that terminator, so Split gives no trailing empty entry.
+                    var output = System.Runtime.InteropServices.Marshal.PtrToStringAuto(resultPointer, (int)rv - 1).ToString();
+                    var values = output.Split('\0');
+
+                    // Every entry must contain '=' and keys must be unique. Otherwise Substring or Add
+                    // throws, and the finally below still frees the buffer.
+                    foreach (string str in values)
+                    {
+                        key = str.Substring(0, str.IndexOf("="));
+                        value = str.Substring(str.IndexOf("=") + 1);
+                        tempDic.Add(key, value);
+                    }
                 }
             }
-
-            System.Runtime.InteropServices.Marshal.FreeCoTaskMem(resultPointer);
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeCoTaskMem(resultPointer);
+            }
 
             return tempDic;
         }

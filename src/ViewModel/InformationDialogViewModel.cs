@@ -45,9 +45,12 @@ namespace QualeNia.ViewModel
         private static object GetIconImage()
         {
             // Converts the icon resource's handle into a WPF bitmap the view can bind.
-            IntPtr iconHeader = Resources.BU_icon_32bit.Handle;
+            // Each read of the resource gives a new Icon; disposing it destroys its handle, which
+            // DeleteObject cannot free. The bitmap keeps its own copy of the pixels.
+            var icon = Resources.BU_icon_32bit;
+            IntPtr iconHeader = icon.Handle;
             var result = Imaging.CreateBitmapSourceFromHIcon(iconHeader, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            DeleteObject(iconHeader);
+            icon.Dispose();
 
             return result;
         }
