@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight;
 using System;
 using System.Diagnostics;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
@@ -29,11 +28,6 @@ namespace QualeNia.ViewModel
             get { return appSvc.LangResource["OKButton"]; }
         }
 
-        [DllImport("gdi32")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
-        private static extern bool DeleteObject(IntPtr hObject);
-
         public InformationDialogViewModel(InformationDialogService informationDialogService)
             : base()
         {
@@ -45,8 +39,8 @@ namespace QualeNia.ViewModel
         private static object GetIconImage()
         {
             // Converts the icon resource's handle into a WPF bitmap the view can bind.
-            // Each read of the resource gives a new Icon; disposing it destroys its handle, which
-            // DeleteObject cannot free. The bitmap keeps its own copy of the pixels.
+            // Each read of the resource gives a new Icon, and disposing it destroys its icon
+            // handle. The bitmap keeps its own copy of the pixels.
             var icon = Resources.BU_icon_32bit;
             IntPtr iconHeader = icon.Handle;
             var result = Imaging.CreateBitmapSourceFromHIcon(iconHeader, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
