@@ -42,8 +42,8 @@ namespace QualeNia.ViewModel
             // Each read of the resource gives a new Icon, and disposing it destroys its icon
             // handle. The bitmap keeps its own copy of the pixels.
             var icon = Resources.BU_icon_32bit;
-            IntPtr iconHeader = icon.Handle;
-            var result = Imaging.CreateBitmapSourceFromHIcon(iconHeader, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hIcon = icon.Handle;
+            var result = Imaging.CreateBitmapSourceFromHIcon(hIcon, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             icon.Dispose();
 
             return result;

@@ -27,10 +27,10 @@ namespace QualeNia.ViewModel
             get { return appSvc.LangResource["OKButton"]; }
         }
 
-        public MobileLinkDialogViewModel(MobileLinkDialogService informationDialogService)
+        public MobileLinkDialogViewModel(MobileLinkDialogService mobileLinkDialogService)
             : base()
         {
-            this.mobileLinkDialogService = informationDialogService;
+            this.mobileLinkDialogService = mobileLinkDialogService;
             var series = GetOption(mobileLinkDialogService.Arguments, "/Series=");
             CodeSource = CodeCreate(series);
         }
