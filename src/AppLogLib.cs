@@ -13,16 +13,13 @@ namespace QualeNia
         {
             // ApInfoから共通ライブラリのパスを取得
 
-            var REG_KEY_APPLOGLIB = @"Software\Rendatix\LorlaRix";
-            var REG_KEYNAME_GALLEREL = "GalleRel";
-
             // Logging is optional. With no registry key or no file at the stored path, nothing is
             // written and no error is raised.
-            if( HandleRegistry.CheckLocalMachineRegistryKeyExist(REG_KEY_APPLOGLIB) )
+            if( HandleRegistry.CheckLocalMachineRegistryKeyExist(InConstants.REG_KEY_APPLOGLIB) )
             {
                 string brAppFwPath = HandleRegistry.GetLocalMachineRegistryValue<string>(
-                            REG_KEY_APPLOGLIB,
-                            REG_KEYNAME_GALLEREL );
+                            InConstants.REG_KEY_APPLOGLIB,
+                            InConstants.REG_KEYNAME_GALLEREL );
 
                 if( File.Exists( brAppFwPath ) )
                 {

@@ -12,7 +12,7 @@ namespace QualeNia
     public class LangResourceProvider
     {
        public IniFile LangDat;
-       public int LangID = 1033;
+       public int LangID = InConstants.LANG_ENGLISH;
        private static ObjectDataProvider provider;
        
         public LangResourceProvider()

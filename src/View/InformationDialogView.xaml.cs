@@ -60,7 +60,7 @@ namespace QualeNia.View
             IntPtr hWnd = new WindowInteropHelper(this).Handle;
             // Posted rather than sent, so the call returns at once and the mouse handler finishes
             // before the window handles the message.
-            PostMessage( hWnd, 0xA1, (IntPtr)0x0002, (IntPtr)0);
+            PostMessage( hWnd, 0xA1, (IntPtr)0x0002, IntPtr.Zero);
         }
 
         /// <summary>
