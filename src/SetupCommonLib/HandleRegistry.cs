@@ -22,8 +22,7 @@ namespace SetupCommonLib
                     Object o = localMachineKey.GetValue(name);
                     // No conversion is done. A value of another registry type, such as a DWORD
                     // read as string, gives default(T).
-                    T ret = !(o is T) ? default(T) : (T)o;
-                    return ret;
+                    return !(o is T) ? default(T) : (T)o;
                 }
                 else
                 {
@@ -50,8 +49,7 @@ namespace SetupCommonLib
                 if (localMachineKey != null)
                 {
                     Object o = localMachineKey.GetValue(name);
-                    T ret = !(o is T) ? default(T) : (T)o;
-                    return ret;
+                    return !(o is T) ? default(T) : (T)o;
                 }
                 else
                 {

@@ -127,7 +127,7 @@ namespace SetupCommonLib
                     string value;
                     // rv counts characters up to the last entry's terminator. Reading rv - 1 drops
                     // that terminator, so Split gives no trailing empty entry.
-                    var output = System.Runtime.InteropServices.Marshal.PtrToStringAuto(resultPointer, (int)rv - 1).ToString();
+                    var output = System.Runtime.InteropServices.Marshal.PtrToStringAuto(resultPointer, (int)rv - 1);
                     var values = output.Split('\0');
 
                     // Every entry must contain '=' and keys must be unique. Otherwise Substring or Add
@@ -160,7 +160,7 @@ namespace SetupCommonLib
             if (rv != 0)
             {
                 // Dropping the final terminator keeps Split from adding an empty trailing name.
-                var output = System.Runtime.InteropServices.Marshal.PtrToStringAuto(resultPointer, (int)rv - 1).ToString();
+                var output = System.Runtime.InteropServices.Marshal.PtrToStringAuto(resultPointer, (int)rv - 1);
                 tempList.AddRange(output.Split('\0'));
             }
 
