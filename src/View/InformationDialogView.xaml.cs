@@ -26,8 +26,7 @@ namespace QualeNia.View
         /// </summary>
         private void SetIcon()
         {
-            System.Drawing.Icon icon;
-            icon = QualeNia.Properties.Resources.BU_icon_32bit;
+            System.Drawing.Icon icon = QualeNia.Properties.Resources.BU_icon_32bit;
             IntPtr hIcon = icon.Handle;
             // The bitmap source is built before the handle is released, since it reads the icon
             // through that handle.
